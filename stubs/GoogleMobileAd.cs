@@ -4,11 +4,6 @@ using System;
 public static class GoogleMobileAd {
 	static int shown;
 	public static bool IsInited { get; private set; }
-
 	public static void Init() => IsInited = true;
-
-	public static void StartInterstitialAd()
-	{
-		if (IsInited) Console.WriteLine("interstitial ad " + ++shown);
-	}
+	public static void StartInterstitialAd() { if (IsInited) Console.WriteLine("interstitial ad " + ++shown); }
 }
