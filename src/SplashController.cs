@@ -44,8 +44,6 @@ public class SplashController : MonoBehaviour {
 		AppTitle.GetComponent<Image>().DOColor (new Vector4(0,0,0,0),3);
 		StartButton.GetComponent<Image>().DOColor (new Vector4(0,0,0,0),3);
 		RatingButton.GetComponent<Image>().DOColor (new Vector4(0,0,0,0),3);
-		// The splash fades over 3 seconds but is deactivated after about 2.2, cutting the fade
-		// short.
 		this.gameObject.GetComponent<Image>().DOColor (new Vector4(0,0,0,0),3);
 		AdMobIntersitialController.Current.ShowAds();
 		StartCoroutine("TurnOffSplashScreen");
@@ -53,7 +51,8 @@ public class SplashController : MonoBehaviour {
 	
 	IEnumerator TurnOffSplashScreen()
 	{
-		yield return new WaitForSeconds (2);
+		// Waits for the 3-second fade to end.
+		yield return new WaitForSeconds (3);
 		this.gameObject.SetActive(false);
 	}
 	
