@@ -59,6 +59,6 @@ public class ContentController : MonoBehaviour {
 		// Half a second lets the new content show before the menu slides closed.
 		yield return new WaitForSeconds (0.5f);
 		ContentScrollBar.value = 1;
-		Menu.GetComponent<MenuToggle>().ToggleClick();
+		Menu.GetComponent<MenuToggle>().CloseMenu();
 	}
 }

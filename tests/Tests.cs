@@ -10,7 +10,7 @@ public class Tests {
 	[InlineData("rating", "rate", "open URL https://play.google.com/store/apps/details?id=")]
 	[InlineData("home", "wait 4;start;wait 4;menu;wait 1;home;wait 1;wait 1", "ad 1", "menu x 0 ", "on icon (0, 166, 0) alpha 0 ", "alpha 0.5 buttons 0.5\nmenu x -500", "ad 2\nsplash on icon (0, 166, 0) alpha 1 buttons 1")]
 	[InlineData("content", "wait 0", "menu x -500 entries 2\ncontent A | one\\ntwo | scroll 1")]
-	[InlineData("menu entry", "menu;wait 1;item 2;wait 0.4;wait 1.1", "ad 1\n", "content B | three\\nfour", "menu x 0 ", "menu x -500")]
+	[InlineData("menu entry", "menu;wait 1;item 2;wait 0.2;item 1;wait 1.5", "ad 1\n", "content B | three\\nfour", "menu x 0 ", "content A", "menu x -500")]
 	[InlineData("menu", "menu;wait 0.5;wait 0.5;menu;wait 1", "x -500", "x -250", "x 0 ", "x 0 ", "x -500")]
 	[InlineData("back key", "menu;wait 1;back;wait 1;back", "x 0 ", "x -500", "interstitial ad 1\nquit\n")]
 	[InlineData("tween demo", "wait 0.5;wait 0.5;wait 1.5", "cubeA (-1, 1, 0) cubeB (-1, 1, 0)", "cubeA (-2, 2, 0) cubeB (-2, 2, 0)", "cubeA (-1, 1, 0) cubeB (-1, 1, 0)")]
